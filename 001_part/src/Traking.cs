@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class Traking : MonoBehaviour
+{
+    public Transform Target { get; set; }
+    private GameManager _gameManager;
+    TrailRenderer componentInChildren;
+
+    private void Awake()
+    {
+        _gameManager = FindObjectOfType<GameManager>();
+
+        componentInChildren = GetComponentInChildren<TrailRenderer>();
+    }
+
+    /// <summary>
+    /// LateUpdate follows the target after it has moved this frame.
+    /// </summary>
+    private void LateUpdate()
+    {
+        if (Target != null)
+        {
+            transform.position = Target.transform.position;
+            // Clearing every frame keeps the trail from building up points while a target is set.
+            componentInChildren.Clear();
+            _gameManager.DrawLine(Target);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds two cameras and a size value set from the Inspector.
+/// </summary>
+public class ClearCamera : MonoBehaviour
+{   
+    public float cameraSize;
+    public Camera forwardCamera;
+    public Camera backwardCamera;
+}

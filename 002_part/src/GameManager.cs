@@ -1,0 +1,14 @@
+using UnityEngine.SceneManagement;
+using UnityEngine;
+
+/// <summary>
+/// Course starts at 1, so course numbering here is 1-based.
+/// </summary>
+public class GameManager : MonoBehaviour
+{
+    public int course = 1;
+    public int holeNo ;
+    public int goalHit;
+    public bool isPlay = false;
+    public Goaler goaler;
+}
