@@ -4,9 +4,10 @@ using UnityEngine;
 /// <summary>
 /// Reset fills _audio from this required AudioSource; PlaySound still skips the clip if _audio is
 /// left empty.
+/// RequireComponent makes Unity add an AudioSource when this is attached, and blocks removing it.
 /// </summary>
 [RequireComponent(typeof(AudioSource))]
-public class BallAnimal : BallObject
+public partial class BallAnimal : BallObject
 {
     [SerializeField] protected Animator _anim;
     [SerializeField] protected AudioSource _audio;
@@ -14,6 +15,9 @@ public class BallAnimal : BallObject
     [SerializeField] protected AudioClip[] _audioHit;
     [SerializeField] protected ParticleSystem _effectHit;
     
+    /// <summary>
+    /// Hurt clips and effect are kept apart from the hit ones above.
+    /// </summary>
     [SerializeField] protected AudioClip[] _audioHurt;
     [SerializeField] protected ParticleSystem _effectHurt;
 

@@ -3,15 +3,17 @@ using System.Collections.Generic;
 using UnityEngine;
 
 [RequireComponent(typeof(Rigidbody))]
-public class BallObject : MonoBehaviour
+public partial class BallObject : MonoBehaviour
 {
-    /// <summary>
-    /// Ordered path: the start position, then one point per ground landing after a throw. Goaler
-    /// adds the goal position at the end.
-    /// </summary>
-    public List<Vector3> positions;
     private Rigidbody _rigidbody;
+    /// <summary>
+    /// 처음 발사 후에 true
+    /// Only this class can set IsShot; other scripts may only read it.
+    /// </summary>
     public bool IsShot { get; private set; } = false;
+    /// <summary>
+    /// 땅에 닿으면마다 true, 공중에 뜨면 false
+    /// </summary>
     public bool IsGround => !IsShot;
 
     private void Awake()
@@ -26,6 +28,10 @@ public class BallObject : MonoBehaviour
         positions.Add(transform.position);
     }
 
+    /// <summary>
+    /// 결정된 세기와 방향으로 공이 움직인다.
+    /// </summary>
+    /// <param name="velocity">공이 움직이는 백터</param>
     public void Throw(Vector3 velocity)
     {
         OnThrow();

@@ -1,8 +1,12 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class Goaler : MonoBehaviour
+public partial class Goaler : MonoBehaviour
 {
+    /// <summary>
+    /// Tag string to match against other objects.
+    /// Tag string compared as typed; an empty value matches no tag.
+    /// </summary>
     public string targetTag = "Player";
     public int score = 0;
 

@@ -3,9 +3,12 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public class MainMenu : MonoBehaviour
+public partial class MainMenu : MonoBehaviour
 {
 
+    /// <summary>
+    /// Reference assigned in the Inspector; it is null until then.
+    /// </summary>
     public GameObject layoutBlack;
 
     private Image layoutBlackIamge;
@@ -48,6 +51,9 @@ public class MainMenu : MonoBehaviour
         }
         return false;
     }
+    /// <summary>
+    /// Public for a UI button.
+    /// </summary>
     public void GameStart()
     {
         // The overlay is shown first; its alpha starts from fadeAlpha 0 on the next Update.

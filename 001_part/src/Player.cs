@@ -6,7 +6,7 @@ using UnityEngine;
 /// isStop false means walking and looking. isStop true means holding an object, and then state 0 is
 /// aiming and state 1 is charging power.
 /// </summary>
-public class Player : MonoBehaviour
+public partial class Player : MonoBehaviour
 {
     [SerializeField,
      Header("이동 속도")]
@@ -25,6 +25,12 @@ public class Player : MonoBehaviour
     private float rotateXSpeed=70;
     [SerializeField]
     public AudioSource shotEffectSound;
+    /// <summary>
+    /// Header attributes only label fields in the Inspector; public fields serialize without
+    /// SerializeField.
+    /// Header texts label the fields in the Inspector as rotation sensitivity, distance, minimum
+    /// power, maximum power, power delay and minimap icon angle.
+    /// </summary>
     [SerializeField,
      Header("회전 감도")]
     public float rotateSpeed = 5;
@@ -34,6 +40,9 @@ public class Player : MonoBehaviour
     [SerializeField,
      Header("최소 파워")]
     public float minPower = 5;
+    /// <summary>
+    /// Expected to be at least minPower so the two bound a usable range.
+    /// </summary>
     [SerializeField,
      Header("최대 파워")]
     public float maxPower = 155;
@@ -64,6 +73,9 @@ public class Player : MonoBehaviour
     private Vector3 pos;
     private GameManager _gameManager;
     private int state = 0;
+    /// <summary>
+    /// Public field serialized by Unity under the name a.
+    /// </summary>
     public Vector3 a;
 
     private void Awake()
@@ -258,6 +270,7 @@ public class Player : MonoBehaviour
     /// Rebuilds power from the same time value, so the launch matches the last preview if time has
     /// not changed since release. With VelocityChange, power acts as launch speed along the aimed
     /// pitch and yaw.
+    /// Coroutine; start it with StartCoroutine, since calling it directly runs nothing.
     /// </summary>
     public IEnumerator Shoot()
     {

@@ -1,7 +1,10 @@
 using UnityEngine;
 
-public class Traking : MonoBehaviour
+public partial class Traking : MonoBehaviour
 {
+    /// <summary>
+    /// Target can be set at any time, from any script.
+    /// </summary>
     public Transform Target { get; set; }
     private GameManager _gameManager;
     TrailRenderer componentInChildren;

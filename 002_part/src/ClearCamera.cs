@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Holds two cameras and a size value set from the Inspector.
 /// </summary>
-public class ClearCamera : MonoBehaviour
+public partial class ClearCamera : MonoBehaviour
 {   
     public float cameraSize;
     public Camera forwardCamera;

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Course starts at 1, so course numbering here is 1-based.
 /// </summary>
-public class GameManager : MonoBehaviour
+public partial class GameManager : MonoBehaviour
 {
     public int course = 1;
     public int holeNo ;

@@ -1,9 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// Holds scene references only; it sets no line points itself.
-/// </summary>
-public class LineLenderers : MonoBehaviour
+public partial class LineLenderers : MonoBehaviour
 {
     /// <summary>
     /// 궤적 형태의 선 렌더러 참조

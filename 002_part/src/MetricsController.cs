@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Holds the UI references and counters for the in-game HUD and the final score summary.
 /// </summary>
-public class MetricsController : MonoBehaviour
+public partial class MetricsController : MonoBehaviour
 {
     /// <summary>
     /// 홀 텍스트 컴포넌트 참조

@@ -1,10 +1,10 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public class NextCourse : MonoBehaviour
+public partial class NextCourse : MonoBehaviour
 {
     /// <summary>
-    /// Set per instance in the Inspector; it defaults to 0.
+    /// Taken from the scene's GameManager.course in Awake.
     /// </summary>
     public int currentCourse;
 }

@@ -1,11 +1,14 @@
 using UnityEngine;
 
-public class Attacker : MonoBehaviour
+public partial class Attacker : MonoBehaviour
 {
     /// <summary>
     /// Public so UI events or other scripts can call it.
+    /// The model's "shoot" animation event: starts the throw of the player this model belongs to.
     /// </summary>
     public void Shoot()
     {
+        Player player = GetComponentInParent<Player>();
+        StartCoroutine(player.Shoot());
     }
 }

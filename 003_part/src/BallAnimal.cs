@@ -5,34 +5,8 @@ using UnityEngine;
 /// 빈 오브젝트에 붙어있고, 자식 오브젝트에 Anim 과 Collider(Box) 가 있다.
 /// </summary>
 [RequireComponent(typeof(AudioSource))]
-public class BallAnimal : BallObject
+public partial class BallAnimal : BallObject
 {
-    [SerializeField]
-    protected Animator _anim;
-
-    [SerializeField]
-    protected AudioSource _audio;
-
-    [SerializeField]
-    protected AudioClip[] _audioHit;
-
-    [SerializeField]
-    protected ParticleSystem _effectHit;
-
-    [SerializeField]
-    protected AudioClip[] _audioHurt;
-
-    [SerializeField]
-    protected ParticleSystem _effectHurt;
-
-    protected override void OnThrow()
-    {
-    }
-
-    protected override void OnGroundEnter()
-    {
-    }
-
     /// <summary>
     /// Plays the given Animator bool state once, then holds "Show" while the ball is off the
     /// ground, and clears both flags when the ball next rests on the ground.

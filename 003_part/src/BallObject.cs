@@ -7,47 +7,8 @@ using UnityEngine;
 /// 골프공, 파칭코 공, 포탄 등 공 역할을 하는 것은 모두 이 스크립트를 사용해야 한다.
 /// </summary>
 [RequireComponent(typeof(Rigidbody))]
-public class BallObject : MonoBehaviour
+public partial class BallObject : MonoBehaviour
 {
-    /// <summary>
-    /// Recorded path of the ball, in world space, appended by DoMove.
-    /// </summary>
-    public List<Vector3> positions = new List<Vector3>();
-
-    /// <summary>
-    /// 처음 발사 후에 true
-    /// </summary>
-    public bool IsShot
-    {
-        get;
-        private set;
-    }
-
-    /// <summary>
-    /// 땅에 닿으면마다 true, 공중에 뜨면 false
-    /// </summary>
-    public bool IsGround
-    {
-        get;
-        private set;
-    }
-
-    /// <summary>
-    /// 결정된 세기와 방향으로 공이 움직인다.
-    /// </summary>
-    /// <param name="velocity">공이 움직이는 백터</param>
-    public void Throw(Vector3 velocity)
-    {
-    }
-
-    protected virtual void OnThrow()
-    {
-    }
-
-    protected virtual void OnGroundEnter()
-    {
-    }
-
     /// <summary>
     /// Never exits, so the path keeps growing and ground checks continue for the object's whole
     /// lifetime.

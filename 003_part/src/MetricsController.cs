@@ -2,22 +2,8 @@ using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 
-public class MetricsController : MonoBehaviour
+public partial class MetricsController : MonoBehaviour
 {
-    public TextMeshProUGUI holeNameTextComponent;
-    public TextMeshProUGUI goalHitTextComponent;
-    public TextMeshProUGUI distanceTextComponent;
-    public TextMeshProUGUI leftHitTextComponent;
-    public GameObject youSuckPanelGameObject;
-    public GameObject strokeSeriesGameObject;
-    public GameObject distanceSeriesGameObject;
-    public GameObject scoreSeriesGameObject;
-    public GameObject wholeScoreGameObject;
-
-    public int goalHitCount;
-    public int scoreModify;
-    public int failScroeNum;
-
     /// <summary>
     /// Backing field for Instance; Instance returns null until this field holds a
     /// MetricsController.
@@ -29,24 +15,50 @@ public class MetricsController : MonoBehaviour
     }
 
     /// <summary>
+    /// 친 횟수
+    /// </summary>
+    private int hitCount;
+    private LineLenderers _lineLenderers;
+
+    private void Awake()
+    {
+        _instnace = this;
+        _lineLenderers = FindObjectOfType<LineLenderers>();
+    }
+
+    /// <summary>
     /// Returns this so setters chain, e.g. SetHoleNo(2).SetGoalHitCount(4).
     /// </summary>
     public MetricsController SetHoleNo(int holeNo)
     {
+        holeNameTextComponent.text = holeNo.ToString();
         return this;
     }
 
     public MetricsController SetGoalHitCount(int goalHit)
     {
+        goalHitCount = goalHit;
+        goalHitTextComponent.text = goalHit.ToString();
         return this;
     }
 
     public void ResetMetrics()
     {
+        hitCount = 0;
+        leftHitTextComponent.text = goalHitCount.ToString();
+        distanceTextComponent.text = "0";
+        youSuckPanelGameObject.SetActive(false);
+        DisableWholeScore();
     }
 
     public void Hit()
     {
+        hitCount++;
+        leftHitTextComponent.text = (goalHitCount - hitCount).ToString();
+        if (hitCount >= failScroeNum)
+        {
+            youSuckPanelGameObject.SetActive(true);
+        }
     }
 
     /// <summary>
@@ -54,6 +66,7 @@ public class MetricsController : MonoBehaviour
     /// </summary>
     public void Put(float distance)
     {
+        distanceTextComponent.text = distance.ToString("F1");
     }
 
     /// <summary>
@@ -61,22 +74,36 @@ public class MetricsController : MonoBehaviour
     /// </summary>
     public void RenderResult(List<Vector3> array)
     {
+        float length = 0;
+        for (int i = 1; i < array.Count; i++)
+        {
+            length += Vector3.Distance(array[i - 1], array[i]);
+        }
+        _lineLenderers.SetCurveLine(array);
+        EnablePivot();
+        strokeSeriesGameObject.GetComponentInChildren<TextMeshProUGUI>(true).text = hitCount.ToString();
+        distanceSeriesGameObject.GetComponentInChildren<TextMeshProUGUI>(true).text = length.ToString("F1");
+        scoreSeriesGameObject.GetComponentInChildren<TextMeshProUGUI>(true).text = (hitCount - goalHitCount + scoreModify).ToString();
+        EnableWholeScore();
     }
 
     public void EnableWholeScore()
     {
+        wholeScoreGameObject.SetActive(true);
     }
 
     public void DisableWholeScore()
     {
+        wholeScoreGameObject.SetActive(false);
     }
 
     public void EnablePivot()
     {
+        _lineLenderers.EnablePivot();
     }
 
     public void DisablePivot()
     {
-
+        _lineLenderers.DisablePivot();
     }
 }

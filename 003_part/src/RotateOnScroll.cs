@@ -1,9 +1,0 @@
-using UnityEngine;
-
-public class RotateOnScroll : MonoBehaviour
-{
-    /// <summary>
-    /// Scroll-driven rotation rate.
-    /// </summary>
-    public float rotationSpeed;
-}
