@@ -102,9 +102,9 @@ public class GameTests
         Run("1 E");
         AssertWalking(aiming: true);
 
-        Run("1", "21 Mouse0", "1");
+        Run("1", "21 Mouse0", "1", "1 Mouse0", "1");
         Assert.Equal("3", hud.leftHitTextComponent.text);
-        Run("95");
+        Run("93");
         Assert.Equal(2, cat.positions.Count);
         AssertNear(CatStart, cat.positions[0]);
         AssertNear(new Vector3(0, 0.5f, cat.positions[1].z), cat.positions[1]);
@@ -191,6 +191,12 @@ public class GameTests
         Assert.True(hud.wholeScoreGameObject.activeSelf);
         Assert.Equal(new[] { "1", Vector3.Distance(CatStart, goal).ToString("F1"), "-3" },
             new[] { hud.strokeSeriesGameObject, hud.distanceSeriesGameObject, hud.scoreSeriesGameObject }.Select(s => s.GetComponent<TMPro.TextMeshProUGUI>().text));
+
+        Load("PlayingCourse1");
+        Find<Goaler>().targetTag = "Player";
+        Animal("Cat").gameObject.tag = "Player";
+        ThrowIntoTheGoal();
+        Assert.Equal(Vector3.Distance(CatStart, goal).ToString("F1"), Find<MetricsController>().distanceSeriesGameObject.GetComponent<TMPro.TextMeshProUGUI>().text);
     }
 
     [Fact]

@@ -23,9 +23,8 @@ public partial class Goaler : MonoBehaviour
             return;
         }
 
-        // With the default targetTag "Player", both this block and the next run for the same
-        // collider. The object with targetTag is expected to carry a BallObject, whose recorded
-        // path ends at the goal.
+        // With the default targetTag "Player", only this block runs for that collider. The object
+        // with targetTag is expected to carry a BallObject, whose recorded path ends at the goal.
         if(col.gameObject.CompareTag(targetTag))
         {
             FindObjectOfType<GameManager>().GameClear();
@@ -35,7 +34,7 @@ public partial class Goaler : MonoBehaviour
             script.positions.Add(transform.position);
             MetricsController.Instance.RenderResult(script.positions);
         }
-        if(col.gameObject.CompareTag("Player"))
+        else if(col.gameObject.CompareTag("Player"))
         {
             FindObjectOfType<GameManager>().GameClear();
             OnTargetEnter(col.gameObject);

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// isStop false means walking and looking. isStop true means holding an object, and then state 0 is
-/// aiming and state 1 is charging power.
+/// aiming, state 1 is charging power and state 2 is waiting for the thrown object.
 /// </summary>
 public partial class Player : MonoBehaviour
 {
@@ -127,7 +127,7 @@ public partial class Player : MonoBehaviour
 
             // 시선 방향에 기반해서 매 프레임마다 지정된 오브젝트를 회전 시키기 위한 쿼터니언 변수.(쿼터니언 : 짐벌락, 벡터의 표현 정확도를 보완해주기 위해 설계된 수학의 한 부분.)
             Quaternion rotation = camera.transform.rotation;
-            rotation = Quaternion.Euler(rotation.x - mouseY, rotation.y + mouseX, 0);
+            rotation = Quaternion.Euler(-mouseY, mouseX, 0);
             camera.transform.rotation = rotation;
 
             Transform trans = camera.transform;
@@ -254,6 +254,8 @@ public partial class Player : MonoBehaviour
                         MetricsController.Instance.Hit();
                         GetComponentInChildren<Animator>().SetTrigger("shoot");
                         // 물건을 던짐.
+                        // Neither aiming nor charging until Shoot ends, so a second release throws nothing.
+                        state = 2;
                     }
                 }
                 characterController.SimpleMove(Vector3.zero);
@@ -264,7 +266,7 @@ public partial class Player : MonoBehaviour
     private void LateUpdate()
     {
 
-        icon.localEulerAngles = new Vector3(90,0,transform.rotation.y - mouseX + iconAngle);
+        icon.localEulerAngles = new Vector3(90,0,transform.eulerAngles.y - mouseX + iconAngle);
     }
     /// <summary>
     /// Rebuilds power from the same time value, so the launch matches the last preview if time has

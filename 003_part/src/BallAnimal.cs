@@ -36,16 +36,14 @@ public partial class BallAnimal : BallObject
         if (IsGround == false)
         {
             // Show is set only when the ball is in the air at that moment; if it is grounded, the
-            // state bool stays on until the loop below ends.
+            // loop below is skipped and the state bool is cleared at once.
             _anim.SetBool(stateName, false);
             _anim.SetBool("Show", true);
         }
 
-        // 공이 땅에 있는 상황에서 공을 친 경우에는 Idle 이 되지 않음.
-        while (IsGround)
+        // 공이 땅에 닿을 때까지 Show 를 유지하고, 그 뒤에 Idle 로 돌아감.
+        while (IsGround == false)
         {
-            // Runs until the ball leaves the ground, so a ball already resting keeps its current
-            // animation.
             yield return new WaitForEndOfFrame();
         }
         _anim.SetBool("Show", false);
