@@ -126,8 +126,7 @@ public partial class Player : MonoBehaviour
             mouseY = Mathf.Clamp(mouseY + Input.GetAxis("Mouse Y") * rotateSpeed, -limitAngle, limitAngle);
 
             // 시선 방향에 기반해서 매 프레임마다 지정된 오브젝트를 회전 시키기 위한 쿼터니언 변수.(쿼터니언 : 짐벌락, 벡터의 표현 정확도를 보완해주기 위해 설계된 수학의 한 부분.)
-            Quaternion rotation = camera.transform.rotation;
-            rotation = Quaternion.Euler(-mouseY, mouseX, 0);
+            Quaternion rotation = Quaternion.Euler(-mouseY, mouseX, 0);
             camera.transform.rotation = rotation;
 
             Transform trans = camera.transform;
