@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Attacker : MonoBehaviour
+public class Attacker : MonoBehaviour
 {
     /// <summary>
     /// Public so UI events or other scripts can call it.

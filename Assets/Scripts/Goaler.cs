@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public partial class Goaler : MonoBehaviour
+public class Goaler : MonoBehaviour
 {
     /// <summary>
     /// Tag string to match against other objects.

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public partial class MainMenu : MonoBehaviour
+public class MainMenu : MonoBehaviour
 {
 
     /// <summary>

@@ -6,7 +6,7 @@ using UnityEngine;
 /// isStop false means walking and looking. isStop true means holding an object, and then state 0 is
 /// aiming, state 1 is charging power and state 2 is waiting for the thrown object.
 /// </summary>
-public partial class Player : MonoBehaviour
+public class Player : MonoBehaviour
 {
     [SerializeField,
      Header("이동 속도")]

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Script for Quirky Series Demo scene.
 /// </summary>
-public partial class QuirkySeriesDemo : MonoBehaviour
+public class QuirkySeriesDemo : MonoBehaviour
 {
     public GameObject[] animals;
     public string[] animations;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class RotateOnScroll : MonoBehaviour
+public class RotateOnScroll : MonoBehaviour
 {
     /// <summary>
     /// Scroll-driven rotation rate.

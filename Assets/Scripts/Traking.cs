@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Traking : MonoBehaviour
+public class Traking : MonoBehaviour
 {
     /// <summary>
     /// Target can be set at any time, from any script.

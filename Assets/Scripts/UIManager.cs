@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// 활성화/비활성화 UI 중계
 /// </summary>
-public partial class UIManager : MonoBehaviour
+public class UIManager : MonoBehaviour
 {
     /// <summary>
     /// Backing field for Instance; Instance returns null until it is stored.
