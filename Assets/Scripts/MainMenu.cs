@@ -11,12 +11,12 @@ public class MainMenu : MonoBehaviour
     /// </summary>
     public GameObject layoutBlack;
 
-    private Image layoutBlackIamge;
+    private Image layoutBlackImage;
     private bool startFlag;
     private float fadeAlpha;
     private void Awake()
     {
-        layoutBlackIamge = layoutBlack.GetComponent<Image>();
+        layoutBlackImage = layoutBlack.GetComponent<Image>();
     }
 
     void Update()
@@ -47,7 +47,7 @@ public class MainMenu : MonoBehaviour
             // Unscaled time keeps the fade running even when timeScale is 0. Alpha reaches 1 after
             // about one second.
             fadeAlpha += Time.unscaledDeltaTime;
-            layoutBlackIamge.color = new Color(0f, 0f, 0f, fadeAlpha);
+            layoutBlackImage.color = new Color(0f, 0f, 0f, fadeAlpha);
         }
         return false;
     }

@@ -8,10 +8,10 @@ public partial class MetricsController : MonoBehaviour
     /// Backing field for Instance; Instance returns null until this field holds a
     /// MetricsController.
     /// </summary>
-    private static MetricsController _instnace;
+    private static MetricsController _instance;
     public static MetricsController Instance
     {
-        get { return _instnace; }
+        get { return _instance; }
     }
 
     /// <summary>
@@ -22,7 +22,7 @@ public partial class MetricsController : MonoBehaviour
 
     private void Awake()
     {
-        _instnace = this;
+        _instance = this;
         _lineLenderers = FindObjectOfType<LineLenderers>();
     }
 

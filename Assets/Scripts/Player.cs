@@ -61,7 +61,7 @@ public class Player : MonoBehaviour
     private float targetAxisYAngle = 0;
     private LineRenderer lineRenderer;
     private CharacterController characterController;
-    private GameObject tartget;
+    private GameObject target;
     public GameObject walkSound;
 
     private float mouseX, mouseY;
@@ -137,10 +137,10 @@ public class Player : MonoBehaviour
             {
                 giveText.gameObject.SetActive(true);
                 Vector3 lookRot = new Vector3(camera.transform.position.x, transform.position.y, camera.transform.position.z);
-                tartget = hit.transform.gameObject;
+                target = hit.transform.gameObject;
                 // The prompt floats 1 unit above the target and faces the camera at player height,
                 // so it stays upright.
-                giveText.transform.position = (tartget.transform.position + Vector3.up);
+                giveText.transform.position = (target.transform.position + Vector3.up);
                 giveText.transform.LookAt(lookRot);
                 if (Input.GetKeyDown(KeyCode.E))
                 {
@@ -150,7 +150,7 @@ public class Player : MonoBehaviour
                     // The player is moved by transform in state 0, so physics and the
                     // CharacterController are turned off until Unlock.
                     GetComponent<Rigidbody>().isKinematic = true;
-                    FindObjectOfType<Traking>().Target = tartget.transform;
+                    FindObjectOfType<Traking>().Target = target.transform;
                     var val = hit.transform.GetComponent<Rigidbody>();
                     val.velocity = Vector3.zero;
                     val.angularVelocity = Vector3.zero;
@@ -193,7 +193,7 @@ public class Player : MonoBehaviour
                 if (state == 0)
                 {
                     int pCount = 150;
-                    Vector3 worldTargetPosition = tartget.transform.position;
+                    Vector3 worldTargetPosition = target.transform.position;
                     // The launch angle is kept to 10–85 degrees. Near 90, tan and 1/cos² in
                     // getPreviewPos grow without bound.
                     angle = Mathf.Clamp(angle + Input.GetAxis("Mouse Y") * rotateYSpeed, 10, 85);
@@ -203,8 +203,8 @@ public class Player : MonoBehaviour
                     // Places the player around the held object, rotated by the aim yaw. a.z times
                     // (object width + 1) is a sideways offset, a.x is forward and a.y is up.
                     // Example: a = (0,0,1), width 1, yaw 0 puts the player 2 units toward -x.
-                    transform.position = tartget.transform.position
-                                         - targetQuaternion * ((Vector3.right * a.z) * (tartget.GetComponent<Collider>().bounds.size.x + 1)) + targetQuaternion * Vector3.forward * a.x + targetQuaternion * Vector3.up * a.y;
+                    transform.position = target.transform.position
+                                         - targetQuaternion * ((Vector3.right * a.z) * (target.GetComponent<Collider>().bounds.size.x + 1)) + targetQuaternion * Vector3.forward * a.x + targetQuaternion * Vector3.up * a.y;
                     
                     
                     // Scrolling the offset with Time.time animates the line. Charging scrolls it
@@ -233,7 +233,7 @@ public class Player : MonoBehaviour
                     if(Input.GetMouseButton(0))
                     {
                         time += Time.deltaTime;
-                        Vector3 worldTargetPosition = tartget.transform.position;
+                        Vector3 worldTargetPosition = target.transform.position;
                         // Power swings between minPower and maxPower with period 2·powerDelay.
                         // With the defaults 5/155/3: t=1.5 → 80, t=3 → 155, t=6 → 5.
                         float power = Mathf.PingPong(time, powerDelay) / powerDelay * (maxPower - minPower) + minPower;
@@ -279,14 +279,14 @@ public class Player : MonoBehaviour
         float power = Mathf.PingPong(time, powerDelay) / powerDelay * (maxPower - minPower) + minPower;
         Vector3 targetVelocity = Quaternion.AngleAxis(targetAxisYAngle, Vector3.up)
                                  * new Vector3(0, Mathf.Sin(_angle), Mathf.Cos(_angle));
-        BallObject ballObject = tartget.GetComponent<BallObject>();
+        BallObject ballObject = target.GetComponent<BallObject>();
         ballObject.Throw(targetVelocity.normalized * power);
         shotEffectSound.PlayOneShot(shotEffectSound.clip);
         // Waits a fixed 1.5 s, then measures wherever the object is, even if it is still moving.
         yield return new WaitForSeconds(1.5f);
         // 일정시간 대기한 뒤 비교 ( 원래는 속도 및 회전 속도가 0이면 )
 
-        var distance = Vector3.Distance(pos, tartget.transform.position);
+        var distance = Vector3.Distance(pos, target.transform.position);
         MetricsController.Instance.Put(distance);
         isStop = false;
         
