@@ -51,7 +51,7 @@ public partial class BallAnimal : BallObject
         _anim.SetBool(stateName, false);
     }
 
-    IEnumerator HitEffect(ParticleSystem animator)
+    IEnumerator HitEffect(ParticleSystem effect)
     {
         yield return null;
     }

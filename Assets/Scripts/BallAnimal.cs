@@ -42,19 +42,19 @@ public partial class BallAnimal : BallObject
         _audio.PlayOneShot(clip);
     }
     
-    private void PlayEffect(ParticleSystem animator)
+    private void PlayEffect(ParticleSystem effect)
     {
-        if (animator == null) return;
-        StartCoroutine(coPlayEffect(animator));
+        if (effect == null) return;
+        StartCoroutine(coPlayEffect(effect));
     }
     
-    private IEnumerator coPlayEffect(ParticleSystem animator)
+    private IEnumerator coPlayEffect(ParticleSystem effect)
     {
         // Stopping first and playing next frame restarts an effect that is still running from an
         // earlier hit.
-        animator.Stop();
+        effect.Stop();
         yield return null;
-        animator.Play();
+        effect.Play();
     }
     
     

@@ -72,14 +72,14 @@ public partial class MetricsController : MonoBehaviour
     /// <summary>
     /// Takes the recorded ball path, such as BallObject.positions.
     /// </summary>
-    public void RenderResult(List<Vector3> array)
+    public void RenderResult(List<Vector3> positions)
     {
         float length = 0;
-        for (int i = 1; i < array.Count; i++)
+        for (int i = 1; i < positions.Count; i++)
         {
-            length += Vector3.Distance(array[i - 1], array[i]);
+            length += Vector3.Distance(positions[i - 1], positions[i]);
         }
-        _lineLenderers.SetCurveLine(array);
+        _lineLenderers.SetCurveLine(positions);
         EnablePivot();
         strokeSeriesGameObject.GetComponentInChildren<TextMeshProUGUI>(true).text = hitCount.ToString();
         distanceSeriesGameObject.GetComponentInChildren<TextMeshProUGUI>(true).text = length.ToString("F1");

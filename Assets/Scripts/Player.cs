@@ -151,12 +151,12 @@ public class Player : MonoBehaviour
                     // CharacterController are turned off until Unlock.
                     GetComponent<Rigidbody>().isKinematic = true;
                     FindObjectOfType<Traking>().Target = target.transform;
-                    var val = hit.transform.GetComponent<Rigidbody>();
-                    val.velocity = Vector3.zero;
-                    val.angularVelocity = Vector3.zero;
+                    var targetRigidbody = hit.transform.GetComponent<Rigidbody>();
+                    targetRigidbody.velocity = Vector3.zero;
+                    targetRigidbody.angularVelocity = Vector3.zero;
                     // The held object stays kinematic until the next Throw. Cancelling with Unlock
                     // leaves it kinematic.
-                    val.isKinematic = true;
+                    targetRigidbody.isKinematic = true;
                     state = 0;
                     // Must match the 150 points written by both preview loops.
                     lineRenderer.positionCount = 150;
@@ -313,8 +313,8 @@ public class Player : MonoBehaviour
     public void SetTarget()
     {
         // The first Animator in the children is the model that turns with the aim yaw.
-        GameObject ball = GetComponentInChildren<Animator>().gameObject;
-        ball.transform.eulerAngles = new Vector3(0,targetAxisYAngle,0);
+        GameObject model = GetComponentInChildren<Animator>().gameObject;
+        model.transform.eulerAngles = new Vector3(0,targetAxisYAngle,0);
     }
 
     /// <summary>

@@ -7,13 +7,13 @@ public class Traking : MonoBehaviour
     /// </summary>
     public Transform Target { get; set; }
     private GameManager _gameManager;
-    TrailRenderer componentInChildren;
+    TrailRenderer trailRenderer;
 
     private void Awake()
     {
         _gameManager = FindObjectOfType<GameManager>();
 
-        componentInChildren = GetComponentInChildren<TrailRenderer>();
+        trailRenderer = GetComponentInChildren<TrailRenderer>();
     }
 
     /// <summary>
@@ -25,7 +25,7 @@ public class Traking : MonoBehaviour
         {
             transform.position = Target.transform.position;
             // Clearing every frame keeps the trail from building up points while a target is set.
-            componentInChildren.Clear();
+            trailRenderer.Clear();
             _gameManager.DrawLine(Target);
         }
     }
