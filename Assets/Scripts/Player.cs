@@ -93,8 +93,7 @@ public class Player : MonoBehaviour
         if (_gameManager.isPlay == false)
         {
             // A zero vector still lets SimpleMove apply gravity while the round is not in play.
-            Vector3 dir = Quaternion.AngleAxis(camera.transform.eulerAngles.y, Vector3.up) * new Vector3(0, 0, 0);
-            characterController.SimpleMove(dir);
+            characterController.SimpleMove(Vector3.zero);
             return;
         }
 
